@@ -92,6 +92,7 @@ public class Buttons : MonoBehaviour
     {
         isProcessing = true;
         string destination = System.IO.Path.Combine(Application.persistentDataPath, "tempscreen.png");
+        Application.CaptureScreenshot("tempscreen.png");
         // The editor has no Android activity, so the intent is only sent on device.
         if (!Application.isEditor)
         {

@@ -21,6 +21,7 @@ public class Generate : MonoBehaviour
         }
         // One rock is spawned every 2 seconds, starting after 2 seconds.
         base.InvokeRepeating("CreateObstacle", 2f, 2f);
+        base.InvokeRepeating("Pick", 2f, 2f);
     }
 
     private void CreateObstacle()

@@ -7,7 +7,7 @@ public class Pickable : MonoBehaviour
         // The root tag is checked so that hits on the player's child colliders also count.
         if (col.transform.root.gameObject.tag =="Player")
         {
-            StartCoroutine(StateManager.Turbo());
+            ScoreManager.instance.StartCoroutine(StateManager.Turbo());
             this.gameObject.SetActive(false);
         }
     }
