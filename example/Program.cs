@@ -188,11 +188,10 @@ public static class Program
             + $"best {PlayerPrefs.GetInt("Score")}; quit {Application.hasQuit}";
         if (state != null)
         {
-            Animator turbo = state.turbo.GetComponent<Animator>();
             line += $"; {ScoreManager.txt.text}; text {state.guitxt.text?.Replace(Environment.NewLine, " ")}; pause {buttons.pause.activeSelf}; "
                 + $"confirm {buttons.confirm.activeSelf}; over {state.over.activeSelf}; stickman {state.stickman.activeSelf}; cracked {state.cracked.activeSelf}; "
                 + $"rocks {GameObject.FindGameObjectsWithTag("rock").Length}; first {First("rock")?.transform.position}; pickables {GameObject.FindGameObjectsWithTag("pickable").Length}; "
-                + $"ignored {Physics2D.GetIgnoreLayerCollision(14, 10)}; turbo {state.turbo.activeSelf} start {turbo.GetBool("start")} finish {turbo.GetBool("finish")}; "
+                + $"ignored {Physics2D.GetIgnoreLayerCollision(14, 10)}; turbo {state.turbo.activeSelf} start {StateManager.turb.GetBool("start")} finish {StateManager.turb.GetBool("finish")}; "
                 + $"shots {Screenshot.cam.renderedFrames}; viewport {view.enabled} {view.rect} {view.orthographicSize}; "
                 + $"velocity {player.GetComponent<Rigidbody2D>().velocity}; clip {audio.played?.name}; share {share.interactable}";
         }
