@@ -1,6 +1,5 @@
-// The start: plays the engine's part, and no more: builds the scenes (blank placeholder art), runs
-// frames, passes on keys, touches and clicks, and reports what the physics would. All results come
-// from src/ through the stand-ins. One command a line; "device" runs as on a phone.
+// The start: plays the engine's part: builds the scenes (blank placeholder art), runs frames, passes
+// on keys and touches, and reports what the physics would. One command a line.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -195,6 +194,6 @@ public static class Program
                 + $"shots {Screenshot.cam.renderedFrames}; viewport {view.enabled} {view.rect} {view.orthographicSize}; "
                 + $"velocity {player.GetComponent<Rigidbody2D>().velocity}; clip {audio.played?.name}; share {share.interactable}";
         }
-        Console.WriteLine(line);
+        Console.WriteLine(line + "; banners " + GoogleMobileAds.Api.BannerClient.live);
     }
 }

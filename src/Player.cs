@@ -9,7 +9,7 @@ public class Player : MonoBehaviour
 	void Update ()
 	{
 
-		if( Input.GetKeyDown( "space" ) || ( Input.touchCount > 0 && stop == false ) )
+		if( ( Input.GetKeyDown( "space" ) || ( Input.touchCount > 0 && Input.GetTouch( 0 ).phase == TouchPhase.Began ) ) && stop == false )
 		{
 			// Zeroing velocity first gives every jump the same height, whatever the current fall
 			// speed.

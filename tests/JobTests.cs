@@ -36,7 +36,7 @@ public class JobTests
         string[] shown = Show("wait 2; play; wait 0.5; show; wait 1; pause; play; wait 2; show");
         Assert.Contains("level Menu; fps 30; fade 0.40", shown[0]);
         Assert.StartsWith("level Game", shown[1]);
-        Assert.Contains("time 1; stop False; banner loaded True shown False", shown[1]);
+        Assert.Matches("time 1; stop False; banner loaded True shown False.*banners 1$", shown[1]);
     }
 
     [Fact]
@@ -70,7 +70,7 @@ public class JobTests
         string file = Regex.Match(output, "putExtra\\(android.content.Intent.EXTRA_STREAM, android.net.Uri.parse\\(file://(.*tempscreen.png)\\)\\)").Groups[1].Value;
         Assert.True(File.GetLastWriteTimeUtc(file) > started);
         Assert.Contains("android.content.Intent.setAction(android.content.Intent.ACTION_SEND)", output);
-        Assert.Contains("setType(image/jpeg)", output);
+        Assert.Contains("setType(image/png)", output);
         Assert.Contains("share True", output);
     }
 
@@ -81,9 +81,9 @@ public class JobTests
     }
 
     [Fact]
-    public void TouchJumpsOnlyWhileThePlayerIsNotStopped()
+    public void ATapJumpsOnlyWhileThePlayerIsNotStopped()
     {
-        string[] shown = Show("play; wait 2; pause; touch 1; wait 0.1; show; unpause; wait 0.1; show");
+        string[] shown = Show("play; wait 2; pause; touch 1; wait 0.1; unpause; wait 0.1; show; touch 0; wait 0.1; touch 1; wait 0.1; show");
         Assert.Contains("y = 0 }", shown[0]);
         Assert.Contains("y = 6 }", shown[1]);
     }

@@ -1,6 +1,5 @@
 // A stand-in for the ad SDK (not the SDK itself): no network and no ads. A BannerView talks through
-// the project's IGoogleMobileAdsBannerClient to a stand-in client, which keeps whether its banner is
-// loaded and shown, where the host's part reads it.
+// IGoogleMobileAdsBannerClient to a client that keeps its banner's state.
 using GoogleMobileAds.Common;
 
 namespace GoogleMobileAds.Api
@@ -47,14 +46,22 @@ namespace GoogleMobileAds.Api
         {
             client.HideBannerView();
         }
+
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
     }
 
     public class BannerClient : IGoogleMobileAdsBannerClient
     {
         public bool loaded, shown;
+        // The stand-in's own: the banners made and not yet destroyed.
+        public static int live;
 
         public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
+            live++;
         }
 
         public void LoadAd(AdRequest request)
@@ -75,6 +82,7 @@ namespace GoogleMobileAds.Api
         public void DestroyBannerView()
         {
             loaded = shown = false;
+            live--;
         }
     }
 }

@@ -1,6 +1,5 @@
-// A stand-in for the engine (not the engine itself): the built-in components and assets that the
-// game's scripts use, with no renderer, physics solver, animation or audio behind them. Members
-// marked as the stand-in's own are what the host's part reads.
+// A stand-in for the engine (not the engine itself): its components and assets, with no renderer,
+// physics, animation or audio behind them.
 using System.Collections.Generic;
 using System.Linq;
 

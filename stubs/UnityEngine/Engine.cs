@@ -1,6 +1,5 @@
 // A stand-in for the engine (not the engine itself): the stand-in's own frame loop, coroutines,
-// repeated invokes and the delivery of what the host's part reports that the physics saw. It draws
-// nothing and solves no physics.
+// invokes and the delivery of what the host's part reports that the physics saw.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,8 +103,10 @@ namespace UnityEngine
             Call(live, "OnGUI", b => b.enabled && b.started);
             Resume(true);
             Input.keyDown = null;
+            Input.touchesBefore = Input.touchCount;
             if (Application.loading != null)
             {
+                Call(Live<MonoBehaviour>(), "OnDestroy", b => b.awoken);
                 objects.Clear();
                 routines.Clear();
                 invokes.Clear();

@@ -1,6 +1,5 @@
 // A stand-in for the engine (not the engine itself): time, the application, input, layer
-// collisions, saved preferences, randomness, the console and the screen. Members marked as the
-// stand-in's own are what the host's part sets or reads.
+// collisions, preferences, randomness, the console and the screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,10 +47,17 @@ namespace UnityEngine
         public static int touchCount;
         // The stand-in's own: the key that the host's part pressed, down for the next frame.
         public static string keyDown;
+        internal static int touchesBefore;
 
         public static bool GetKeyDown(string name)
         {
             return keyDown == name;
+        }
+
+        // A touch begins in the first frame that counts it.
+        public static Touch GetTouch(int index)
+        {
+            return new Touch(index < touchesBefore ? TouchPhase.Stationary : TouchPhase.Began);
         }
     }
 

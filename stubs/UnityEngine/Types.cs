@@ -43,6 +43,10 @@ namespace UnityEngine
 
     public record struct AnimatorStateInfo(float length);
 
+    public record struct Touch(TouchPhase phase);
+
+    public enum TouchPhase { Began, Stationary }
+
     public class WaitForSeconds
     {
         internal readonly float due;
