@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using System.Collections;
 
 public class Screenshot : MonoBehaviour 
 {
