@@ -35,7 +35,7 @@ public class UIViewport : MonoBehaviour
                 Vector3 vector2 = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
                 // Anchors are converted to a normalized viewport rect. For example, on a 1000x500
                 // screen, anchors at (100,400) and (600,100) give x 0.1, y 0.2, w 0.5, h 0.6.
-                Rect rect = new Rect(vector.x / ((float) Screen.width), vector2.y / ((float) Screen.height), (vector2.x - vector.x) / ((float) Screen.width), (vector.y - vector2.y) / ((float) Screen.height));
+                Rect rect = new Rect(vector.x / Screen.width, vector2.y / Screen.height, (vector2.x - vector.x) / Screen.width, (vector.y - vector2.y) / Screen.height);
                 // The orthographic size scales with the rect height, so 0.6 gives 0.6 * fullSize.
                 float num = this.fullSize * rect.height;
                 if (rect != this.mCam.rect)
