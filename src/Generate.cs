@@ -6,18 +6,18 @@ public class Generate : MonoBehaviour
 {
     public GameObject rocks;
     public GameObject pickable;
-    private List<GameObject> rock;
+    private List<GameObject> pool;
     private int pooledamount = 5;
 
 
     private void Start()
     {
-        this.rock = new List<GameObject>();
+        this.pool = new List<GameObject>();
         for (int i = 0; i < this.pooledamount; i++)
         {
             GameObject item = UnityEngine.Object.Instantiate<GameObject>(this.rocks);
             item.SetActive(false);
-            this.rock.Add(item);
+            this.pool.Add(item);
         }
         // One rock is spawned every 2 seconds, starting after 2 seconds.
         base.InvokeRepeating("CreateObstacle", 2f, 2f);
@@ -27,13 +27,13 @@ public class Generate : MonoBehaviour
     private void CreateObstacle()
     {
         // Uses the first inactive rock. If all 5 are active, no rock appears on that tick.
-        for (int i = 0; i < this.rock.Count; i++)
+        for (int i = 0; i < this.pool.Count; i++)
         {
-            if (!this.rock[i].activeInHierarchy)
+            if (!this.pool[i].activeInHierarchy)
             {
-                this.rock[i].transform.position = new Vector3(base.transform.position.x, UnityEngine.Random.Range(-3.1f, -0.2f), base.transform.position.z);
-                this.rock[i].transform.rotation = base.transform.rotation;
-                this.rock[i].SetActive(true);
+                this.pool[i].transform.position = new Vector3(base.transform.position.x, UnityEngine.Random.Range(-3.1f, -0.2f), base.transform.position.z);
+                this.pool[i].transform.rotation = base.transform.rotation;
+                this.pool[i].SetActive(true);
                 break;
             }
         }

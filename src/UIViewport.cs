@@ -31,20 +31,20 @@ public class UIViewport : MonoBehaviour
         {
             if (this.topLeft.gameObject.activeInHierarchy)
             {
-                Vector3 vector = this.sourceCamera.WorldToScreenPoint(this.topLeft.position);
-                Vector3 vector2 = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
+                Vector3 topLeftPoint = this.sourceCamera.WorldToScreenPoint(this.topLeft.position);
+                Vector3 bottomRightPoint = this.sourceCamera.WorldToScreenPoint(this.bottomRight.position);
                 // Anchors are converted to a normalized viewport rect. For example, on a 1000x500
                 // screen, anchors at (100,400) and (600,100) give x 0.1, y 0.2, w 0.5, h 0.6.
-                Rect rect = new Rect(vector.x / Screen.width, vector2.y / Screen.height, (vector2.x - vector.x) / Screen.width, (vector.y - vector2.y) / Screen.height);
+                Rect rect = new Rect(topLeftPoint.x / Screen.width, bottomRightPoint.y / Screen.height, (bottomRightPoint.x - topLeftPoint.x) / Screen.width, (topLeftPoint.y - bottomRightPoint.y) / Screen.height);
                 // The orthographic size scales with the rect height, so 0.6 gives 0.6 * fullSize.
-                float num = this.fullSize * rect.height;
+                float size = this.fullSize * rect.height;
                 if (rect != this.mCam.rect)
                 {
                     this.mCam.rect = rect;
                 }
-                if (this.mCam.orthographicSize != num)
+                if (this.mCam.orthographicSize != size)
                 {
-                    this.mCam.orthographicSize = num;
+                    this.mCam.orthographicSize = size;
                 }
                 this.mCam.enabled = true;
             }
