@@ -7,7 +7,7 @@ public class ScoreManager : MonoBehaviour
 
 	public static Text txt;
 	public static int score;
-	public static bool co;
+	public static bool restore;
 	public static ScoreManager instance;
 
 
@@ -26,13 +26,13 @@ public class ScoreManager : MonoBehaviour
 		
 		score++;
 
-		// co is set at the end of Turbo, so only the first point after a turbo run restores
+		// restore is set at the end of Turbo, so only the first point after a turbo run restores
 		// collisions.
-		if(co)
+		if(restore)
 		{
 			
-			instance.StartCoroutine( instance.ignore() );
-			co = false;
+			instance.StartCoroutine( instance.collide() );
+			restore = false;
 
 		}
 
@@ -40,7 +40,7 @@ public class ScoreManager : MonoBehaviour
 
 	}
 
-	IEnumerator ignore()
+	IEnumerator collide()
 	{
 
 		// WaitForSeconds runs on scaled time, so it lasts two real seconds only at timeScale 1.

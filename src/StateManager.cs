@@ -132,7 +132,7 @@ public class StateManager : MonoBehaviour
 
 
 		// Collisions stay off until the next point plus two seconds.
-		ScoreManager.co = true;
+		ScoreManager.restore = true;
 		running = false;
 
 		turb.SetBool( "start", false );
