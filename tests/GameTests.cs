@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // Each test types commands into a fresh run of the example, so that no static field leaks.
-public class JobTests
+public class GameTests
 {
     private static string Run(string commands, string mode = "")
     {
@@ -112,7 +112,7 @@ public class JobTests
         Assert.Contains("Score: 1;", shown[1]);
     }
 
-    // Jobs 10 and 12: the screenshot camera renders one frame at the game over.
+    // The screenshot camera renders one frame at the game over.
     [Fact]
     public void ARockOnTheBoardEndsTheRunWithACrackedBoard()
     {
